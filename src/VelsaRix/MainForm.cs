@@ -201,7 +201,7 @@ namespace VelsaRix
 				Global.EnableFrancais = false;
 			}
 			
-			Global.LireConfigLocal(out strError);
+			Global.LireConfigLocal(ref strError);
 			if (strError != String.Empty) { MessageBox.Show(strError); }
 			
 			// application du reglage des formats
@@ -1060,7 +1060,7 @@ namespace VelsaRix
 			// The config is written only when flagged. A write error is shown, but the exit still
 			// goes ahead.
 			if (Global.ConfigModified == true){
-				Global.EcrireConfigLocal(out strErrMsg);
+				Global.EcrireConfigLocal(ref strErrMsg);
 				if (strErrMsg != String.Empty) { MessageBox.Show(strErrMsg); }
 			}			
 			
@@ -1915,7 +1915,7 @@ namespace VelsaRix
 			}
 
 			InputBox inputBox = new InputBox();
-			bool bOk = inputBox.ShowD(out strInputXml);
+			bool bOk = inputBox.ShowD(ref strInputXml);
 			
 			if (bOk) {
 				// As with opening a file, the form is reset before import. Fields absent from the

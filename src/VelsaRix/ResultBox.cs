@@ -27,6 +27,9 @@ namespace VelsaRix
 
             //Render the DataGridView
             dgvResult.BindingContextChanged += new System.EventHandler(dgvResult_BindingContextChanged);
+            // Mono rebinds a grid when its handle is created, which would rebuild the columns set
+            // below; creating the handle first keeps them.
+            IntPtr hGrid = dgvResult.Handle;
             dgvResult.DataSource = m_dtblResult;
 
             //Add readonly policy to some columns of the Grid
