@@ -1881,6 +1881,7 @@ namespace VelsaRix
 		{
 			string strMsgErr = string.Empty;
 			
+			UpdateData(false);
 			try {
 				StringBuilder strb = new StringBuilder();
 				// The export is written into a StringBuilder, and that text goes to the clipboard

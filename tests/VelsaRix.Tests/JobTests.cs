@@ -332,7 +332,7 @@ namespace VelsaRix.Tests
 			Assert.Equal(Ui.Res("MsgDonneesCopieesClipboard"), Ui.Text(form, "txtInfo"));
 		}
 
-		[Fact(Skip = "program fault, reported: onItmRicettaCopiaXmlClick exports m_Calc without UpdateData(false), so what was typed since the last calculation is missing")]
+		[Fact]
 		public void Job17_CopyRecipeAsXml()
 		{
 			var form = Start();

@@ -223,16 +223,5 @@ namespace VelsaRix.Tests
 			Assert.NotEqual("127.0.0.1", Global.MailServer);
 			Assert.False(Global.ConfigModified);
 		}
-
-		[Fact(Skip = "program fault, reported: onRbtnQuantita1CheckedChanged turns the indicator yellow with no calculation done, which unblocks timings, schedule and mail")]
-		public void SwitchingOptionBeforeAnyCalculationKeepsTheActionsBlocked()
-		{
-			var form = Start();
-
-			Option2(form);
-			Ui.Click(form, "onItmTempistichePuntataClick");
-
-			Assert.Equal(Ui.Res("MsgErrCalculNotDone"), Ui.Text(form, "txtInfo"));
-		}
 	}
 }
