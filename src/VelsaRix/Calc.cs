@@ -555,21 +555,19 @@ namespace VelsaRix
 		}
 
 		/// <summary>
-		/// Lit une recette dans un fichier XML
+		/// Lit une recette dans un fichier XML, par ImportaRicetta
 		/// </summary>
 		public short ChargerDonnees(string strFilePath, out string strErrMsg)
 		{
-			XmlDocument doc = new XmlDocument();
 			try
 			{
-				doc.Load(strFilePath);
+				return ImportaRicetta(System.IO.File.ReadAllText(strFilePath), out strErrMsg);
 			}
 			catch (Exception ex)
 			{
 				strErrMsg = ex.Message;
 				return 0;
 			}
-			return LireRicetta(doc, out strErrMsg);
 		}
 
 		#endregion
