@@ -189,9 +189,16 @@ namespace VelsaRix.Tests
 		[Fact]
 		public void Job09_LanguageSwitchRetracesTheTextsAndIsKeptAtTheNextStart()
 		{
+			Func<MainForm, string> timingDialog = f => {   // a dialog's title and one label, in the UI language
+				string hours = null;
+				Calcola(f);
+				var title = Ui.Click(f, "onItmTempistichePuntataClick", d => { hours = Ui.Text(d, "lblOre"); d.Close(); });
+				return title[0] + " | " + hours;
+			};
 			var form = Start();
 
 			Ui.Click(form, "onItmFrançaisClick");
+			Assert.Equal("Horaires du pointage | Pointage, heures totales :", timingDialog(form));
 			Assert.Equal(Resource("label1.Text", "fr-FR"), Ui.Text(form, "label1"));
 			Assert.Equal(Resource("btnCalcola.Text", "fr-FR"), Ui.Text(form, "btnCalcola"));
 			Assert.Equal(Resource("$this.Text", "fr-FR"), form.Text);
@@ -206,6 +213,7 @@ namespace VelsaRix.Tests
 			Ui.Click(next, "onItmItalienClick");
 			Assert.Equal(Resource("label1.Text", "it-IT"), Ui.Text(next, "label1"));
 			Assert.Equal(Resource("btnCalcola.Text", "it-IT"), Ui.Text(next, "btnCalcola"));
+			Assert.Equal("Tempistiche della puntata | Puntata, ore totali:", timingDialog(next));
 		}
 
 		[Fact]
