@@ -71,11 +71,11 @@ namespace VelsaRix
 		/// </summary>
 		private void OnBtnOkClick(object sender, EventArgs e)
 		{
-			short nPort;
+			ushort nPort;
 			int nNoteMaxLenght;
 			double dblCoeff;
 
-			if (!Int16.TryParse(txtMailPort.Text, out nPort) || nPort <= 0)
+			if (!UInt16.TryParse(txtMailPort.Text, out nPort) || nPort <= 0)
 			{
 				txtInfo.Text = Global.RmStrings.GetString("MsgErrFormatNonOk") + " " + lblMailPort.Text;
 				return;

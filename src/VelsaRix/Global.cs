@@ -523,7 +523,7 @@ namespace VelsaRix
 					Global.CoeffCalcolo = dblTemp;
 
 				Global.MailServer = ConfigurationManager.AppSettings["MailServer"];
-				Global.MailPort = Convert.ToInt16(ConfigurationManager.AppSettings["MailPort"]);
+				Global.MailPort = Convert.ToInt32(ConfigurationManager.AppSettings["MailPort"]);
 				Global.EnableSsl = Convert.ToBoolean(ConfigurationManager.AppSettings["EnableSsl"]);
 				Global.MailUser = ConfigurationManager.AppSettings["MailUser"];
 				Global.MailFrom = ConfigurationManager.AppSettings["MailFrom"];
@@ -556,11 +556,11 @@ namespace VelsaRix
 			{
 				XmlDocument doc = new XmlDocument();
 				doc.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-				foreach (XmlElement element in doc.DocumentElement)
+				foreach (XmlElement element in doc.DocumentElement.SelectNodes("*"))
 				{
 					if (element.Name.Equals("appSettings"))
 					{
-						foreach (XmlNode node in element.ChildNodes)
+						foreach (XmlNode node in element.SelectNodes("add"))
 						{
 							if (node.Attributes[0].Value.Equals("Langue"))
 								node.Attributes[1].Value = Global.Langue.ToString();

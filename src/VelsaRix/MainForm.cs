@@ -798,7 +798,9 @@ namespace VelsaRix
 			short nNbValuesWrite = 0;
 			SaveFileDialog sfd = new SaveFileDialog();
 			
-			UpdateData(false);
+			if (UpdateData(false) == false) {
+				return;
+			}
 			
 			sfd.FileName = m_Calc.m_strNomeRicetta + ".xml";
 			sfd.Filter = "XML files|*.xml";
@@ -1280,6 +1282,9 @@ namespace VelsaRix
 			txtTempAppretto.TextChanged -= this.onTxtTempApprettoTextChanged;
 			txtTempAppretto.Text = txtTemperatura.Text;
 			txtTempAppretto.TextChanged += this.onTxtTempApprettoTextChanged;
+			if (bValeursOk) {
+				m_Calc.m_dblPuntataTemp = m_Calc.m_dblApprettoTemp = Convert.ToDouble(txtTemperatura.Text);
+			}
 
 			txtTemperatura.ForeColor = ForeColor;
 			txtTemperatura.BackColor = txtFrigoOre.BackColor;	// pour initialiser la couleur du textbox
@@ -1832,9 +1837,9 @@ namespace VelsaRix
 			    Confirmation("Reset") == true) {
 				m_Calc.m_dtblTempisPuntata.Clear();
 				m_Calc.m_dtblTempisAppretto.Clear();
-			}
-			if (Global.ResultVisible == Global.eResultVisible.Res3) {
-				txtRisultati2.Clear();
+				if (Global.ResultVisible == Global.eResultVisible.Res3) {
+					txtRisultati2.Clear();
+				}
 			}
 			SetFlechesState();
 		}
@@ -1881,7 +1886,9 @@ namespace VelsaRix
 		{
 			string strMsgErr = string.Empty;
 			
-			UpdateData(false);
+			if (UpdateData(false) == false) {
+				return;
+			}
 			try {
 				StringBuilder strb = new StringBuilder();
 				// The export is written into a StringBuilder, and that text goes to the clipboard

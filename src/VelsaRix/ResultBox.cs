@@ -63,7 +63,7 @@ namespace VelsaRix
         private void UpdateDgvResult()
         {
             // The constructor calls this before the grid is bound and again on
-            // BindingContextChanged; an empty grid would make Rows[1] throw below.
+            // BindingContextChanged; an empty grid has nothing to style.
             if (dgvResult.Rows.Count == 0)
                 return;
             
@@ -88,13 +88,12 @@ namespace VelsaRix
                 }
 
                 //Change the row focus
-                dgvResult.Rows[1].Cells[0].Selected = true;
+                if (dgvResult.Rows.Count > 1)
+                    dgvResult.Rows[1].Cells[0].Selected = true;
             }
             
             catch (InvalidOperationException)
             {
-                // Rows[1] needs at least two rows; with only one, ArgumentOutOfRangeException
-                // lands in the general handler below, not here.
                 MessageBox.Show(Global.RmStrings.GetString("MsgErrAffichageGrille") + "\r\n");
             }
             

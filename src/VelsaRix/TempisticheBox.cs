@@ -120,8 +120,8 @@ namespace VelsaRix
 				dgvCBCteLibelle.ValueMember = "Libelle";
 				dgvCBCteLibelle.DisplayMember = "Libelle";
 				dgvCBCteLibelle.DisplayStyleForCurrentCellOnly = false;
-				dgvTempis.Columns.Insert(0, dgvCBCteLibelle);
-				dgvTempis.Columns[0].Name = "Libelle";
+				dgvTempis.Columns.Insert(1, dgvCBCteLibelle);
+				dgvTempis.Columns[1].Name = "Libelle";
 
 
 				dgvTempis.Columns.Remove("Valeur");
@@ -133,7 +133,7 @@ namespace VelsaRix
 				dgvNUD1.DecimalPlaces = 1;
 				dgvNUD1.Minimum = 0;
 				dgvNUD1.Maximum = Convert.ToDecimal(dblTotaleOre);
-				dgvTempis.Columns.Insert(1, dgvNUD1);
+				dgvTempis.Columns.Insert(2, dgvNUD1);
 				dgvTempis.Columns["Valeur"].ReadOnly = false;
 
 				UpdateDgvTempis();
@@ -343,6 +343,7 @@ namespace VelsaRix
 				// Pas de contrainte, on accepte que la table temps soit vide.
 				m_bOk = true;
 				Close();
+				return;
 			}
 
 			// OK needs the grid total to equal the total hours exactly and the fridge total to be
@@ -385,6 +386,7 @@ namespace VelsaRix
 			else
 			{
 				SetTotalGrille();
+				SetValMaximum();
 			}
 		}
 

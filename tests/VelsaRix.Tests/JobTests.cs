@@ -454,6 +454,10 @@ namespace VelsaRix.Tests
 			Ui.Type(form, "txtPuntataOre", "0");
 			Ui.Type(form, "txtApprettoOre", "0");
 			Assert.Equal("22", Ui.Text(form, "txtTemperatura"));     // no hours: (24 + 20) / 2
+
+			Ui.Type(form, "txtTemperatura", "25");                   // both phases at 25 °C from now on
+			Ui.Type(form, "txtApprettoOre", "6");
+			Assert.Equal("25", Ui.Text(form, "txtTemperatura"));
 		}
 
 		[Theory]

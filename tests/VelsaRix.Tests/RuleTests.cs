@@ -44,11 +44,13 @@ namespace VelsaRix.Tests
 			var form = Start();
 
 			var typing = Ui.Type(form, "txtIdro", "sessantacinque", Ui.Reply(DialogResult.OK));
-			var computing = Ui.Click(form, "onBtnCalcolaClick", Ui.Reply(DialogResult.OK));
-
 			Assert.StartsWith(Ui.Res("MsgErrFormatNonOk") + ":", typing.Single());
-			Assert.StartsWith(Ui.Res("MsgErrFormatNonOk") + ":", computing.Single());
+
+			// Compute, save and copy stop at the message: no result, no file dialog, nothing copied.
+			foreach (var handler in new[] { "onBtnCalcolaClick", "onBtnSalvareClick", "onItmRicettaCopiaXmlClick" })
+				Assert.StartsWith(Ui.Res("MsgErrFormatNonOk") + ":", Ui.Click(form, handler, Ui.Reply(DialogResult.OK)).Single());
 			Assert.Equal("", Ui.Text(form, "txtRisultati1"));
+			Assert.NotEqual(Ui.Res("MsgDonneesCopieesClipboard"), Ui.Text(form, "txtInfo"));
 		}
 
 		[Fact]
