@@ -97,9 +97,9 @@ namespace VelsaRix
                 MessageBox.Show(Global.RmStrings.GetString("MsgErrAffichageGrille") + "\r\n");
             }
             
-            catch (Exception exCopyResult)
+            catch (Exception ex)
             {
-                MessageBox.Show(exCopyResult.Message + "\r\n");
+                MessageBox.Show(ex.Message + "\r\n");
             }
         }
 
@@ -120,7 +120,7 @@ namespace VelsaRix
             this.Close();
         }
 
-        //Button to cancel and close the Windoe
+        //Button to cancel and close the window
         private void OnBtnAnnulerClick(object sender, EventArgs e)
         {
             this.Close();
