@@ -1163,70 +1163,70 @@ namespace VelsaRix
 		void onTxtNumeroPanielliTextChanged(object sender, EventArgs e)
 		{
 			txtNumeroPanielli.TextChanged -= this.onTxtNumeroPanielliTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtNumeroPanielli.TextChanged += this.onTxtNumeroPanielliTextChanged;
 		}
 		
 		void onTxtPesoPanielloTextChanged(object sender, EventArgs e)
 		{
 			txtPesoPaniello.TextChanged -= this.onTxtPesoPanielloTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtPesoPaniello.TextChanged += this.onTxtPesoPanielloTextChanged;
 		}
 
 		void onTxtIdroTextChanged(object sender, EventArgs e)
 		{
 			txtIdro.TextChanged -= this.onTxtIdroTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtIdro.TextChanged += this.onTxtIdroTextChanged;
 		}
 		
 		void onTxtSaleLitroTextChanged(object sender, EventArgs e)
 		{
 			txtSaleLitro.TextChanged -= this.onTxtSaleLitroTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtSaleLitro.TextChanged += this.onTxtSaleLitroTextChanged;
 		}
 		
 		void onTxtGrassiLitroTextChanged(object sender, EventArgs e)
 		{
 			txtGrassiLitro.TextChanged -= this.onTxtGrassiLitroTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtGrassiLitro.TextChanged += this.onTxtGrassiLitroTextChanged;
 		}
 		
 		void onTxtFarinaTextChanged(object sender, EventArgs e)
 		{
 			txtFarina.TextChanged -= this.onTxtFarinaTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtFarina.TextChanged += this.onTxtFarinaTextChanged;
 		}
 		
 		void onTxtAcquaTextChanged(object sender, EventArgs e)
 		{
 			txtAcqua.TextChanged -= this.onTxtAcquaTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtAcqua.TextChanged += this.onTxtAcquaTextChanged;
 		}
 		
 		void onTxtSaleTextChanged(object sender, EventArgs e)
 		{
 			txtSale.TextChanged -= this.onTxtSaleTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtSale.TextChanged += this.onTxtSaleTextChanged;
 		}
 		
 		void onTxtGrassiTextChanged(object sender, EventArgs e)
 		{
 			txtGrassi.TextChanged -= this.onTxtGrassiTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtGrassi.TextChanged += this.onTxtGrassiTextChanged;
 		}
 		
 		void onTxtImpastamentoTextChanged(object sender, EventArgs e)
 		{
 			txtImpastamento.TextChanged -= this.onTxtImpastamentoTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtImpastamento.TextChanged += this.onTxtImpastamentoTextChanged;
 		}
 		
@@ -1263,7 +1263,7 @@ namespace VelsaRix
 		void onTxtFrigoOreTextChanged(object sender, EventArgs e)
 		{
 			txtFrigoOre.TextChanged -= this.onTxtFrigoOreTextChanged;
-			bool bValeursOk = CheckValeurs(sender, true);
+			CheckValeurs(sender, true);
 			txtFrigoOre.TextChanged += this.onTxtFrigoOreTextChanged;
 		}
 
@@ -1463,10 +1463,9 @@ namespace VelsaRix
 		
 		bool UpdateMixFarine()
 		{
-			double dblValeur = 0;
-			double dblPesoF1 = dblValeur;
-			double dblPesoF2 = dblValeur;
-			double dblPesoF3 = dblValeur;
+			double dblPesoF1 = 0;
+			double dblPesoF2 = 0;
+			double dblPesoF3 = 0;
 			
 			// The share of flour 1 comes from m_Calc and must lie between 0 and 100, the spinner's
 			// range. Only the weights are used from the calls for flours 2 and 3.
@@ -1863,8 +1862,6 @@ namespace VelsaRix
 		
 		void onItmRisultCopiaHtmlClick(object sender, EventArgs e)
 		{
-			string strMsgErr = string.Empty;
-			
 			try {
 				// Export en HTML
 				string strResultat = string.Empty;
